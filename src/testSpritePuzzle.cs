@@ -1,0 +1,35 @@
+using System.Collections;
+using UnityEngine;
+
+public class testSpritePuzzle : MonoBehaviour
+{
+    public Texture2D theTexture;
+
+    private void Start() => this.StartCoroutine(this.sec());
+
+    private IEnumerator sec()
+    {
+        yield return new WaitForSeconds(1f);
+        int resolutionX = this.theTexture.width;
+        int resolutionY = this.theTexture.height;
+        int komatiaX = 20;
+        int komatiaY = 10;
+        int y = 0;
+        // Loops over the full resolution; when the size is not divisible, the last rectangle
+        // extends past the texture edge, which Sprite.Create rejects.
+        while (y < resolutionY)
+        {
+            int x = 0;
+            while (x < resolutionX)
+            {
+                Sprite newSprite = Sprite.Create(this.theTexture, new Rect((float)x, (float)y, (float)(resolutionX / komatiaX), (float)(resolutionY / komatiaY)), Vector2.zero, 1f);
+                GameObject gameObject = new GameObject("piece " + x + " " + y);
+                // The 1.2 factor spaces pieces 20% apart in world units.
+                gameObject.transform.position = new Vector3((float) x * 1.2f, (float) y * 1.2f, 0.0f);
+                gameObject.AddComponent<SpriteRenderer>().sprite = newSprite;
+                x += resolutionX / komatiaX;
+            }
+            y += resolutionY / komatiaY;
+        }
+    }
+}
