@@ -92,10 +92,10 @@ public class Puzzle : MonoBehaviour
         this.anastrofes = 0;
         for (int i = 0; i < this.seira.Count; ++i)
         {
-            // Counts smaller values that come before this one, which is the inversion count.
+            // Counts larger values that come before this one, which is the inversion count.
             // IndexOf finds the first match, so it assumes the values are distinct. For the order
             // 2,1,3 the count is 1, which is odd.
-            int val = this.seira.Count<int>(n => n < this.seira[i] && this.seira.IndexOf(n) < this.seira.IndexOf(this.seira[i]));
+            int val = this.seira.Count<int>(n => n > this.seira[i] && this.seira.IndexOf(n) < this.seira.IndexOf(this.seira[i]));
             this.anastrofes += val;
         }
         print(this.anastrofes);

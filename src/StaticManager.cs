@@ -4,7 +4,7 @@ public class StaticManager : MonoBehaviour
 {
     /// <summary>
     /// Shuffles in place from the last index down. Random.Range with int bounds excludes the upper
-    /// bound, so an element never stays at its own index.
+    /// bound, so the range takes in index and an element may also stay where it is.
     /// </summary>
     public static void RandomizeColors(Color[] arr)
     {
@@ -13,7 +13,7 @@ public class StaticManager : MonoBehaviour
         int index = arr.Length - 1;
         for (; index > 0; --index)
         {
-            int num = Random.Range(0, index);
+            int num = Random.Range(0, index + 1);
             Color color = arr[index];
             arr[index] = arr[num];
             arr[num] = color;
@@ -31,7 +31,7 @@ public class StaticManager : MonoBehaviour
         int index = arr.Length - 1;
         for (; index > 0; --index)
         {
-            int num = Random.Range(0, index);
+            int num = Random.Range(0, index + 1);
             Sprite sprite = arr[index];
             arr[index] = arr[num];
             arr[num] = sprite;

@@ -15,12 +15,10 @@ public class testSpritePuzzle : MonoBehaviour
         int komatiaX = 20;
         int komatiaY = 10;
         int y = 0;
-        // Loops over the full resolution; when the size is not divisible, the last rectangle
-        // extends past the texture edge, which Sprite.Create rejects.
-        while (y < resolutionY)
+        while (y < komatiaY * (resolutionY / komatiaY))
         {
             int x = 0;
-            while (x < resolutionX)
+            while (x < komatiaX * (resolutionX / komatiaX))
             {
                 Sprite newSprite = Sprite.Create(this.theTexture, new Rect((float)x, (float)y, (float)(resolutionX / komatiaX), (float)(resolutionY / komatiaY)), Vector2.zero, 1f);
                 GameObject gameObject = new GameObject("piece " + x + " " + y);
