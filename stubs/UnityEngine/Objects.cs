@@ -4,7 +4,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        public virtual string name { get; set; }
+        public string name { get; set; }
 
         public static implicit operator bool(Object o) => o != null;
 
@@ -75,13 +75,9 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
 
-        public override string name { get => this.gameObject.name; set => this.gameObject.name = value; }
-
-        public string tag { get => this.gameObject.tag; set => this.gameObject.tag = value; }
+        public string tag => this.gameObject.tag;
 
         public Transform transform => this.gameObject.transform;
-
-        public T GetComponent<T>() where T : class => this.gameObject.GetComponent<T>();
 
         internal Component CopyTo(GameObject owner)
         {
