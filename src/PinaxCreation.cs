@@ -23,19 +23,19 @@ public class PinaxCreation : MonoBehaviour
         else if (this.maxTilesXY == 4)
             this.pinakas = new int[4, 4]
             {
-                { 13, 9, 5, 1 },
-                { 14, 10, 6, 2 },
-                { 15, 11, 7, 3 },
-                { 16, 12, 8, 4 }
+                { 13, 14, 15, 16 },
+                { 9, 10, 11, 12 },
+                { 5, 6, 7, 8 },
+                { 1, 2, 3, 4 }
             };
         else if (this.maxTilesXY == 5)
             this.pinakas = new int[5, 5]
             {
-                { 21, 16, 11, 6, 1 },
-                { 22, 17, 12, 7, 2 },
-                { 23, 18, 13, 8, 3 },
-                { 24, 19, 14, 9, 4 },
-                { 25, 20, 15, 10, 5 }
+                { 21, 22, 23, 24, 25 },
+                { 16, 17, 18, 19, 20 },
+                { 11, 12, 13, 14, 15 },
+                { 6, 7, 8, 9, 10 },
+                { 1, 2, 3, 4, 5 }
             };
         int length = this.maxTilesXY * this.maxTilesXY;
         this.positions = new Vector3[length];

@@ -9,6 +9,7 @@ public class TileSet : MonoBehaviour
 
   /// <summary>
   /// After Lysi, the tile toggles between hidden and shown every 0.1 s for one second, then stops.
+  /// The collider is left off at the end, so the solved tile stays unclickable.
   /// Frames landing exactly on a tenth boundary match no branch and keep the previous state.
   /// </summary>
   private void Update()
@@ -17,7 +18,10 @@ public class TileSet : MonoBehaviour
       return;
     this.xronos += Time.deltaTime;
     if (this.xronos > 1f)
+    {
       this.solved = false;
+      this.gameObject.GetComponent<Collider2D>().enabled = false;
+    }
     else if (this.xronos < 0.1f)
       this.Aorato();
     else if (this.xronos > 0.1f && this.xronos < 0.2f)

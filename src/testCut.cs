@@ -27,6 +27,8 @@ public class testCut : MonoBehaviour
         // The one-second wait runs before the texture is read; a missing "photo" resource gives
         // null here.
         yield return new WaitForSeconds(1f);
+        // Each set is named from 1, even when another click came during the wait.
+        this.onoma = 1;
         int resolutionX = this.theTexture.width;
         int resolutionY = this.theTexture.height;
         int komatiaX = 3;

@@ -45,6 +45,7 @@ public class JobTests
         Assert.Equal(cells.Order(), pieces.Select(l => Regex.Match(l, @"at (\(.*?\))").Groups[1].Value).Order());
         Assert.Equal(n * n, pieces.Select(l => l.Split(' ')[0]).Distinct().Count());
         Assert.All(pieces, l => Assert.Equal(l.Contains("at (" + (n - 1) + ", 0, 0)"), l.EndsWith("hidden collider off")));
+        Assert.Equal(Enumerable.Range(0, n * n).Select(i => (n - 1 - i % n) * n + i / n + 1 + "(Clone) [Untagged] active at (" + i / n + ", " + i % n + ", 0)"), pieces.Select(l => l.Substring(0, l.IndexOf(" scale"))));
     }
 
     [Fact]
@@ -71,7 +72,7 @@ public class JobTests
     public void TileFlashesForOneSecondAfterLysi()
     {
         string[] lines = Run("TileSet msg Lysi wait 0.05 show wait 0.1 show wait 1 show msg Tyflo show msg Emfanisou");
-        string[] states = { "collider off", "hidden", "hidden", "collider on", "shown", "shown", "collider on", "shown", "shown", "collider on", "hidden", "shown", "collider on", "shown", "shown" };
+        string[] states = { "collider off", "hidden", "hidden", "collider on", "shown", "shown", "collider off", "shown", "shown", "collider off", "hidden", "shown", "collider off", "shown", "shown" };
         Assert.Equal(states.Length, lines.Length);
         for (int index = 0; index < states.Length; ++index)
             Assert.EndsWith(states[index], lines[index]);
