@@ -14,8 +14,8 @@ public class Manager : MonoBehaviour
             Tile tile = new Tile();
             tile.tileNumber = index;
             tile.tileName = "name" + index;
-            tile.tposX = (float)index;
-            tile.tposY = (float)index;
+            tile.tposX = index;
+            tile.tposY = index;
             this.tilesList.Add(tile);
         }
         Debug.Log("List contains " + this.tilesList.Count + " entries.");

@@ -48,8 +48,8 @@ public class PinaxCreation : MonoBehaviour
                 this.numberPos = this.pinakas[index2, index1];
                 print(this.numberPos);
                 // pieces must hold maxTilesXY² prefabs, ordered by tile number.
-                GameObject piece = Object.Instantiate(this.pieces[this.numberPos - 1].gameObject, (Vector3)new Vector2((float)index1, (float)index2), Quaternion.identity) as GameObject;
-                this.k = (Vector2)piece.transform.position;
+                GameObject piece = Object.Instantiate(this.pieces[this.numberPos - 1].gameObject, new Vector2(index1, index2), Quaternion.identity) as GameObject;
+                this.k = piece.transform.position;
                 // The cell at x = max - 1, y = 0 becomes the hidden, unclickable empty slot.
                 if (index1 == this.maxTilesXY - 1 && index2 == 0)
                 {
@@ -58,7 +58,7 @@ public class PinaxCreation : MonoBehaviour
                 }
                 // positions is indexed by tile number minus one; for example tile 1 on the 3×3
                 // grid sits at (2, 2).
-                this.positions[this.numberPos - 1] = (Vector3) this.k;
+                this.positions[this.numberPos - 1] = this.k;
             }
         }
     }

@@ -30,8 +30,8 @@ public class Puzzle : MonoBehaviour
         this.posa = this.tiles.Count - 1;
         for (int index = 0; index <= this.posa; ++index)
         {
-            GameObject tile = Object.Instantiate(this.tiles[index], (Vector3)new Vector2((float)this.posX[index], (float)this.posY[index]), Quaternion.identity) as GameObject;
-            if ((Vector2)tile.transform.position == new Vector2((float)this.posX[index], (float)this.posY[index]))
+            GameObject tile = Object.Instantiate(this.tiles[index], new Vector2(this.posX[index], this.posY[index]), Quaternion.identity) as GameObject;
+            if ((Vector2)tile.transform.position == new Vector2(this.posX[index], this.posY[index]))
                 this.movedTiles.Add(tile);
             // Only the real pieces keep a name without "(Clone)"; the solvability check parses
             // that name as an integer.
@@ -56,19 +56,19 @@ public class Puzzle : MonoBehaviour
     {
         if (!Input.GetMouseButtonUp(0))
             return;
-        this.hit = Physics2D.Raycast((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+        this.hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
         if (this.hit.collider == null || this.hit.collider.tag != "piece")
             return;
-        this.pos = (Vector2)this.hit.collider.transform.position;
-        this.posEmpty = (Vector2)this.emptySlot.position;
+        this.pos = this.hit.collider.transform.position;
+        this.posEmpty = this.emptySlot.position;
         this.dist = Vector2.Distance(this.pos, this.posEmpty);
         // Only an orthogonal neighbour at exactly one unit moves, since a diagonal is √2 away. The
         // exact float comparison depends on integer grid positions.
         if (this.dist == 1f)
         {
             this.posTemp = this.pos;
-            this.hit.collider.transform.position = (Vector3) this.posEmpty;
-            this.emptySlot.position = (Vector3) this.posTemp;
+            this.hit.collider.transform.position = this.posEmpty;
+            this.emptySlot.position = this.posTemp;
         }
         // Runs after any click on a piece, moved or not.
         this.seira.Clear();
@@ -79,7 +79,7 @@ public class Puzzle : MonoBehaviour
         {
             foreach (GameObject piece in gameObjectsWithTag)
             {
-                if ((Vector2)piece.transform.position == new Vector2((float) this.posX[index1], (float) this.posY[index1]))
+                if ((Vector2)piece.transform.position == new Vector2(this.posX[index1], this.posY[index1]))
                 {
                     int result;
                     // A name that does not parse gives 0.

@@ -13,7 +13,7 @@ public class StartOptions : MonoBehaviour
     // loop.
     foreach (GameObject gameObject in this.aorata)
     {
-      if ((bool) gameObject)
+      if (gameObject)
         gameObject.SetActive(false);
     }
   }

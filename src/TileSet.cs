@@ -91,11 +91,11 @@ public class TileSet : MonoBehaviour
   private void SetColliderScale(Vector3 howBig)
   {
     // The Vector3 is cast to Vector2, so z is dropped.
-    this.gameObject.GetComponent<BoxCollider2D>().size = (Vector2) howBig;
+    this.gameObject.GetComponent<BoxCollider2D>().size = howBig;
   }
 
   private void SetColliderPos(Vector3 ekei)
   {
-    this.gameObject.GetComponent<BoxCollider2D>().center = (Vector2) ekei;
+    this.gameObject.GetComponent<BoxCollider2D>().center = ekei;
   }
 }

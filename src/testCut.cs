@@ -45,11 +45,11 @@ public class testCut : MonoBehaviour
             int x = 0;
             while (x < komatiaX * pixelWidthperKomati)
             {
-                Sprite newSprite = Sprite.Create(this.theTexture, new Rect((float)x, (float)y, (float)pixelWidthperKomati, (float)pixelHeightperKomati), Vector2.zero, 1f);
+                Sprite newSprite = Sprite.Create(this.theTexture, new Rect(x, y, pixelWidthperKomati, pixelHeightperKomati), Vector2.zero, 1f);
                 GameObject go = new GameObject(this.onoma.ToString());
                 // The 1.02 factor leaves a 2% gap between tiles, in world units equal to pixels
                 // because of the pixels-per-unit value of 1.
-                go.transform.position = new Vector3((float) x * 1.02f, (float) y * 1.02f, 0.0f);
+                go.transform.position = new Vector3(x * 1.02f, y * 1.02f, 0.0f);
                 // Swaps names 1↔7, 2↔8 and 3↔9, so the top row is numbered 1 to 3 even though it
                 // is cut last.
                 if (go.name == "1")
