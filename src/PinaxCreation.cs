@@ -37,8 +37,7 @@ public class PinaxCreation : MonoBehaviour
                 { 6, 7, 8, 9, 10 },
                 { 1, 2, 3, 4, 5 }
             };
-        int length = this.maxTilesXY * this.maxTilesXY;
-        this.positions = new Vector3[length];
+        this.positions = new Vector3[this.maxTilesXY * this.maxTilesXY];
         for (int index1 = 0; index1 < this.maxTilesXY; ++index1)
         {
             for (int index2 = 0; index2 < this.maxTilesXY; ++index2)

@@ -95,8 +95,7 @@ public class Puzzle : MonoBehaviour
             // Counts larger values that come before this one, which is the inversion count.
             // IndexOf finds the first match, so it assumes the values are distinct. For the order
             // 2,1,3 the count is 1, which is odd.
-            int val = this.seira.Count<int>(n => n > this.seira[i] && this.seira.IndexOf(n) < this.seira.IndexOf(this.seira[i]));
-            this.anastrofes += val;
+            this.anastrofes += this.seira.Count(n => n > this.seira[i] && this.seira.IndexOf(n) < this.seira.IndexOf(this.seira[i]));
         }
         print(this.anastrofes);
         // On an odd-width board, an even inversion count means the arrangement is solvable.

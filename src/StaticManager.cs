@@ -10,8 +10,7 @@ public class StaticManager : MonoBehaviour
     {
         if (arr.Length <= 0)
             return;
-        int index = arr.Length - 1;
-        for (; index > 0; --index)
+        for (int index = arr.Length - 1; index > 0; --index)
         {
             int num = Random.Range(0, index + 1);
             Color color = arr[index];
@@ -28,8 +27,7 @@ public class StaticManager : MonoBehaviour
     {
         if (arr.Length <= 0)
             return;
-        int index = arr.Length - 1;
-        for (; index > 0; --index)
+        for (int index = arr.Length - 1; index > 0; --index)
         {
             int num = Random.Range(0, index + 1);
             Sprite sprite = arr[index];

@@ -19,7 +19,6 @@ public class recieve : MonoBehaviour
 
     private void PesMou(int poso)
     {
-        string a = send.onoma("dalretra", poso);
-        print(a);
+        print(send.onoma("dalretra", poso));
     }
 }
