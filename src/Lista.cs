@@ -8,8 +8,8 @@ public class Lista : MonoBehaviour
     /// </summary>
     private static void Swap(List<GameObject> list, int index1, int index2)
     {
-        GameObject gameObject = list[index1];
+        GameObject go = list[index1];
         list[index1] = list[index2];
-        list[index2] = gameObject;
+        list[index2] = go;
     }
 }

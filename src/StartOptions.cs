@@ -7,14 +7,14 @@ public class StartOptions : MonoBehaviour
 
   private void Start()
   {
-    foreach (GameObject gameObject in this.orata)
-      gameObject.SetActive(true);
+    foreach (GameObject go in this.orata)
+      go.SetActive(true);
     // Entries in aorata may be null or destroyed; the bool check skips those, unlike the orata
     // loop.
-    foreach (GameObject gameObject in this.aorata)
+    foreach (GameObject go in this.aorata)
     {
-      if (gameObject)
-        gameObject.SetActive(false);
+      if (go)
+        go.SetActive(false);
     }
   }
 }

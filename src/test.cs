@@ -11,8 +11,8 @@ public class test : MonoBehaviour
     {
         this.arr = new int[5] { 0, 1, 2, 3, 4 };
         // Logs 0 to 4 once at start.
-        foreach (int message in this.arr)
-            print(message);
+        foreach (int number in this.arr)
+            print(number);
     }
 
     private void Update()

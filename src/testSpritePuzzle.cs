@@ -21,10 +21,10 @@ public class testSpritePuzzle : MonoBehaviour
             while (x < komatiaX * (resolutionX / komatiaX))
             {
                 Sprite newSprite = Sprite.Create(this.theTexture, new Rect(x, y, resolutionX / komatiaX, resolutionY / komatiaY), Vector2.zero, 1f);
-                GameObject gameObject = new GameObject("piece " + x + " " + y);
+                GameObject go = new GameObject("piece " + x + " " + y);
                 // The 1.2 factor spaces pieces 20% apart in world units.
-                gameObject.transform.position = new Vector3(x * 1.2f, y * 1.2f, 0.0f);
-                gameObject.AddComponent<SpriteRenderer>().sprite = newSprite;
+                go.transform.position = new Vector3(x * 1.2f, y * 1.2f, 0.0f);
+                go.AddComponent<SpriteRenderer>().sprite = newSprite;
                 x += resolutionX / komatiaX;
             }
             y += resolutionY / komatiaY;
