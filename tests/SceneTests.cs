@@ -1,11 +1,11 @@
-// One test a job, running the example as its start command does, each run in a folder of its own.
+// One test a scene, running the example as its start command does, each run in a folder of its own.
 using System.Diagnostics;
 using System.Text.RegularExpressions;
 using BigGustave;
 using UnityEngine;
 using Xunit;
 
-public class JobTests
+public class SceneTests
 {
     private static string[] Run(string folder, string args)
     {
